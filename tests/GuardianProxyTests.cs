@@ -16,7 +16,7 @@ namespace AlviLix
 
         static GuardianProxyTests()
         {
-            // Registered before any remoting call, which would otherwise take the name "tcp".
+            // Before any remoting call, which would take the name "tcp".
             ChannelServices.RegisterChannel(new TcpChannel(18090), false);
             Console.SetOut(output);
         }

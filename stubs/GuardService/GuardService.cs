@@ -32,5 +32,10 @@ namespace GuardServer
         {
             Console.WriteLine("Unregister {0}", processID);
         }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
     }
 }
