@@ -5,7 +5,7 @@ namespace AlviLix
     /// </summary>
     public static class GuardianProxy
     {
-        private static GuardChannel GuardChannel;
+        private static GuardChannel guardChannel;
 
         /// <summary>
         /// 初始化
@@ -16,7 +16,7 @@ namespace AlviLix
         {
             // Must run before Activate or Dispose, which otherwise throw on a null channel;
             // calling it again replaces the channel without unregistering the earlier one.
-            GuardChannel = new GuardChannel(guardServerPort, timeoutInSecs);
+            guardChannel = new GuardChannel(guardServerPort, timeoutInSecs);
         }
 
         /// <summary>
@@ -25,12 +25,12 @@ namespace AlviLix
         public   static void Activate()
         {
               // Call more often than the timeout given to Initialize.
-              GuardChannel.Activate();
+              guardChannel.Activate();
         }
 
         public static  void Dispose()
         {
-            GuardChannel.Dispose();
+            guardChannel.Dispose();
         }
     }
 }
