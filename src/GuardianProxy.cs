@@ -20,15 +20,15 @@ namespace AlviLix
         }
 
         /// <summary>
-        /// 定期调用该方法. 
+        /// 定期调用该方法.
         /// </summary>
-        public   static void Activate()
+        public static void Activate()
         {
-              // Call more often than the timeout given to Initialize.
-              guardChannel.Activate();
+            // Call more often than the timeout given to Initialize.
+            guardChannel.Activate();
         }
 
-        public static  void Dispose()
+        public static void Dispose()
         {
             guardChannel.Dispose();
         }
